@@ -1,0 +1,41 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class EndingBox : MonoBehaviour {
+
+	/* object param */
+	public int end_id;
+	
+	/* visual param */
+	public Sprite good_end;
+	public Sprite bad_end;
+	public Text label;
+
+	/* local param */
+	SpriteRenderer rand;
+
+	// Use this for initialization
+	void Start () {
+		rand = GetComponent<SpriteRenderer> ();
+
+		/* set appropriate sprite */
+		if (end_id % 2 == 1) { rand.sprite = good_end; }
+		else { rand.sprite = bad_end; }
+		
+		/* set appropriate color */
+		if(GV.achieved [end_id] == 1) { 
+
+			/* achieved this ending */
+			label.text = ((char)('A' + end_id)).ToString();
+
+		} else { 
+
+			/* not achieved this ending */
+			rand.color = new Color(rand.color.r, rand.color.g, rand.color.b, 0.25f);
+
+			label.text = string.Empty;
+
+		}
+	}
+
+}
