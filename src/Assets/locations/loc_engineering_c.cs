@@ -18,7 +18,7 @@ public class LocEngineeringC : Location {
 		} else {
 			scene_txt += "\n\nThe android inside is online; its mouth is broadcasting a piece of classical music.";
 		}
-		if (GV.plot["eng music"] == "yes") {
+		if (GV.plot["eng music"] == "known") {
 			scene_txt += " It's 'By the Beautiful Blue Danube' by Johann Strauss II.";
 		}
 

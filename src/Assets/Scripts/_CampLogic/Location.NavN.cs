@@ -109,6 +109,7 @@ public class LocNavigationN : Location
                     {
                         if (GV.plot["command code"] != "unknown")
                         {
+                            if (ans_idx < 0) ans_idx = UnityEngine.Random.Range(0, 12);
                             candidate[ans_idx] = GV.plot["command code"].Substring(0,3) + " - " + GV.plot["command code"].Substring(3,3) + " - " + GV.plot["command code"].Substring(6,3);
                         }
                         else

@@ -18,7 +18,7 @@ public class ChoiceButton : MonoBehaviour {
 	}
 
 	void OnMouseDown(){
-		if(GV.state != GV.STATE.normal) return;
+		if(GV.state != GV.STATE.story) return;
 		if(choiceTxt.text == string.Empty) return;
 		PlayCtrl.choose(btn_idx, choiceTxt.text);
 	}

@@ -471,7 +471,7 @@ public class LocCommandN : Location {
 			if (GV.know ["swapped rooms"] == "yes") {
 				add_choice ("Let Diego share his story");
 			}
-			if (GV.know ["spirit sighting"] == "yes") {
+			if (GV.know ["spirit sighting"] != "no") {
 				add_choice ("Let Shiri share her story");
 			}
 			if (GV.know ["blueprint"] == "yes") {

@@ -9,7 +9,7 @@ public class LocLiftLobby2 : Location {
 	public override void renew_state(){
 		if (GV.plot["shiri unhappy"] == "yes" && GV.npc["shiri"] == "follow")
 		{
-			scene_txt += "As I take a moment to check my companions, I discover that Shiri has quietly left us. Wherever she's now, I hope she's safe out there.\n\n";
+			scene_txt = "As I take a moment to check my companions, I discover that Shiri has quietly left us. Wherever she's now, I hope she's safe out there.\n\n";
 			GV.npc["shiri"] = "escape";
 			GV.followers --;
 		}

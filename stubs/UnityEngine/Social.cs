@@ -1,0 +1,43 @@
+// Stand-in for Unity's Social API: it hands every call to the active social platform.
+using System;
+using UnityEngine.SocialPlatforms;
+
+namespace UnityEngine {
+
+	public static class Social {
+		public static ISocialPlatform Active { get; set; }
+
+		public static ILocalUser localUser { get { return Active.localUser; } }
+
+		public static void ReportProgress(string achievementID, double progress, Action<bool> callback) {
+			Active.ReportProgress(achievementID, progress, callback);
+		}
+
+		public static void ReportScore(long score, string board, Action<bool> callback) {
+			Active.ReportScore(score, board, callback);
+		}
+
+		public static void ShowAchievementsUI() {
+			Active.ShowAchievementsUI();
+		}
+
+		public static void ShowLeaderboardUI() {
+			Active.ShowLeaderboardUI();
+		}
+	}
+}
+
+namespace UnityEngine.SocialPlatforms {
+
+	public interface ILocalUser {
+		void Authenticate(Action<bool> callback);
+	}
+
+	public interface ISocialPlatform {
+		ILocalUser localUser { get; }
+		void ReportProgress(string achievementID, double progress, Action<bool> callback);
+		void ReportScore(long score, string board, Action<bool> callback);
+		void ShowAchievementsUI();
+		void ShowLeaderboardUI();
+	}
+}
