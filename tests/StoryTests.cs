@@ -14,13 +14,15 @@ public class StoryTests {
 		return Locations().First(go => go.name == loc).transform.Cast<Transform>().Select(t => t.gameObject.name).ToList();
 	}
 
-	/* taps a hotspot of a location, as See or Move shows it there */
+	/* taps a hotspot of a location, as See or Move shows it there; the location answers a poi by its name */
 	static void Visit(Game g, string loc, string spot) {
 		GV.health = 100;
 		g.Teleport(loc);
 		if (spot.StartsWith("poi")) g.See(spot);
 		else g.Move(spot);
 		Assert.NotEqual(GV.STATE.gameover, GV.state);
+		foreach (string unanswered in new[] { "There is nothing worth checking out here", "What should I investigate?" })
+			Assert.False(Game.Story.StartsWith(unanswered), loc + " does not answer " + spot);
 	}
 
 	[Fact]

@@ -101,7 +101,7 @@ namespace UnityEngine {
 		internal List<Transform> children = new List<Transform>();
 		Transform up;
 
-		public Vector3 localPosition;
+		internal Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1f, 1f, 1f);
 
 		public Vector3 position {

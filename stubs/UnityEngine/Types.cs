@@ -52,7 +52,7 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float timeScale { get; set; } = 1f;
-		public static float time { get; internal set; }
+		internal static float time;
 	}
 
 	public enum KeyCode { None = 0, Backspace = 8, Escape = 27 }
