@@ -38,23 +38,24 @@ public static class Program {
 	static void Show () {
 		Engine.Run (8f);
 		List<string> taps = new List<string> ();
-		foreach (GameObject go in Engine.Objects) {
+		List<GameObject> all = new List<GameObject> (Engine.Objects);
+		foreach (GameObject go in all) {
 			if (!go.activeInHierarchy) continue;
 			Component c = (Component)go.GetComponent<Text> () ?? go.GetComponent<TextMesh> ();
 			string text = c is Text t ? t.text : c is TextMesh m ? m.text : null;
 			string before;
 			if (text != null && (!shown.TryGetValue (c, out before) || before != text)) {
 				shown[c] = text;
-				if (text != string.Empty) Console.WriteLine (Name (go) + ": " + text);
+				if (text != string.Empty) Console.WriteLine (Name (go, all) + ": " + text);
 			}
-			if (Engine.Tappable (go)) taps.Add (Name (go));
+			if (Engine.Tappable (go)) taps.Add (Name (go, all));
 		}
 		Console.WriteLine ("tap: " + string.Join (", ", taps));
 	}
 
 	/* its name, or its path where another active object has the same name */
-	static string Name (GameObject go) {
-		foreach (GameObject other in Engine.Objects)
+	static string Name (GameObject go, List<GameObject> all) {
+		foreach (GameObject other in all)
 			if (other != go && other.name == go.name && other.activeInHierarchy) return Engine.PathOf (go);
 		return go.name;
 	}
