@@ -111,10 +111,14 @@ public static class Scenes {
 		WithSprite<GameoverRestart> ("New Game");
 		WithSprite<GameoverLoad> ("Continue");
 
+		/* the panel's pages, side by side: the endings, then the credits */
 		AchievePanelControl panel = Add<AchievePanelControl> ("Achievements Panel");
-		panel.tot_ending = Add<Text> ("Max Endings", panel.transform);
+		Transform endings = Obj ("Endings", panel.transform).transform;
+		Transform credits = Obj ("Credits", panel.transform).transform;
+		credits.position = new Vector3 (14.4f, 0f, 0f);
+		panel.tot_ending = Add<Text> ("Max Endings", endings);
 		for (int i = 0; i < 14; i++) {
-			EndingBox box = WithSprite<EndingBox> ("Ending " + (char)('A' + i), panel.transform);
+			EndingBox box = WithSprite<EndingBox> ("Ending " + (char)('A' + i), endings);
 			box.end_id = i;
 			box.good_end = new Sprite ("good_end");
 			box.bad_end = new Sprite ("bad_end");
@@ -122,8 +126,8 @@ public static class Scenes {
 		}
 		WithSprite<ShowAchievement> ("Show Achievements");
 		WithSprite<ShowLeaderboard> ("Show Leaderboard");
-		Add<TextMesh> ("Credit Main Text").gameObject.AddComponent<CreditMainText> ();
-		Add<TextMesh> ("Credit Detail Text").gameObject.AddComponent<CreditDetailText> ();
+		Add<TextMesh> ("Credit Main Text", credits).gameObject.AddComponent<CreditMainText> ();
+		Add<TextMesh> ("Credit Detail Text", credits).gameObject.AddComponent<CreditDetailText> ();
 		Stores ();
 
 		RandomSprite character = WithSprite<RandomSprite> ("Character");
@@ -186,7 +190,7 @@ public static class Scenes {
 		PausedSaveButton save = WithSprite<PausedSaveButton> ("Save", pausePanel.transform);
 		save.label = label;
 		save.subLabel = subLabel;
-		PauseReloadButton load = WithSprite<PauseReloadButton> ("Load", pausePanel.transform);
+		PausedReloadButton load = WithSprite<PausedReloadButton> ("Load", pausePanel.transform);
 		load.label = label;
 		load.subLabel = subLabel;
 		PausedRestartButton restart = WithSprite<PausedRestartButton> ("Restart", pausePanel.transform);

@@ -19,6 +19,8 @@ public class AchievePanelControl : PanelControl {
 	// Use this for initialization
 	void Start () {
 		tot_ending.text = GV.max_endings.ToString ();
+		/* each child of the panel is a page */
+		last_page = transform.childCount - 1;
 	}
 
 	public override void NextPage(){

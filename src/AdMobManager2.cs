@@ -103,6 +103,7 @@ public class AdMobManager2 : MonoBehaviour {
 	
 	public void HandleInterstitialClosed(object sender, EventArgs args) {
 		print("HandleInterstitialClosed event received");
+		RequestInterstitial ();
 	}
 
 	public void HandleInterstitialLeftApplication(object sender, EventArgs args) {

@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -148,7 +150,7 @@ public class JobTests {
 		GameObject.Find("loc_medbay_corridor").GetComponent<Location>().show_ending();
 		g.Tap("Exit");
 		Assert.Equal("1", Game.Text("Max Endings"));
-		Assert.Equal("D", Game.Text("Achievements Panel/Ending D/Letter"));
+		Assert.Equal("D", Game.Text("Achievements Panel/Endings/Ending D/Letter"));
 	}
 
 	[Fact]
@@ -222,8 +224,8 @@ public class JobTests {
 		Application.LoadLevel("Intro");
 		Engine.Run(1f);
 		Assert.Equal("1", Game.Text("Max Endings"));
-		Assert.Equal("C", Game.Text("Achievements Panel/Ending C/Letter"));
-		Assert.Equal(string.Empty, Game.Text("Achievements Panel/Ending A/Letter"));
+		Assert.Equal("C", Game.Text("Achievements Panel/Endings/Ending C/Letter"));
+		Assert.Equal(string.Empty, Game.Text("Achievements Panel/Endings/Ending A/Letter"));
 		Assert.StartsWith("Story & Design By", Game.Text("Credit Main Text"));
 
 		g.Tap("Show Achievements", 0.1f);
@@ -234,6 +236,16 @@ public class JobTests {
 		Assert.Contains("[play games] leaderboard UI asked for", g.printed);
 		Assert.Contains("[open] http://studio-one.example", g.printed);
 		Assert.Contains("[open] http://studio-two.example", g.printed);
+
+		/* the panel pans one page to the credits and no further */
+		AchievePanelControl panel = GameObject.Find("Achievements Panel").GetComponent<AchievePanelControl>();
+		for (int i = 0; i < 2; i++) { panel.NextPage(); Engine.Run(1f); }
+		Assert.Equal(-14.4f, panel.transform.position.x, 3);
+
+		/* a closed interstitial asks for the next one */
+		InterstitialAd shown = AdMobManager2.interstitial;
+		GameObject.Find("AdMobManager2").GetComponent<AdMobManager2>().HandleInterstitialClosed(shown, EventArgs.Empty);
+		Assert.NotSame(shown, AdMobManager2.interstitial);
 
 		SpriteRenderer character = GameObject.Find("Character").GetComponent<SpriteRenderer>();
 		string seen = character.sprite.name;

@@ -186,4 +186,21 @@ public class StoryTests {
 		Assert.Single(Game.Story.Split("in a big elevator lobby").Skip(1));
 		Assert.Equal("escape", GV.npc["shiri"]);
 	}
+
+	[Fact]
+	public void HologramLeavesTheMagnetarUnknownUntilTheDatabaseIsSearched() {
+		Game g = new Game();
+		g.NewGame();
+		GV.know["wormhole"] = "yes";
+		g.Teleport("loc_navigation_w");
+		g.See("poi_cartographer");
+		g.See("poi_cartographer");
+		Assert.EndsWith("I must find out more about SGR-23473243.", Game.Story);
+		g.Teleport("loc_navigation_n");
+		g.See("poi_console_right");
+		g.Choose("Search for SGR-23473243");
+		g.Teleport("loc_navigation_w");
+		g.See("poi_cartographer");
+		Assert.Contains("SGR-23473243 is a magnetar", Game.Story);
+	}
 }

@@ -120,6 +120,8 @@ namespace UnityEngine {
 
 		public Transform root { get { return up == null ? this : up.root; } }
 
+		public int childCount { get { return children.Count; } }
+
 		/* relative path such as "Canvas/Text"; inactive children too */
 		public Transform Find(string path) {
 			Transform t = this;

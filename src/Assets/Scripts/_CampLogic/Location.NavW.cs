@@ -40,7 +40,7 @@ public class LocNavigationW : Location
                 if (GV.know["wormhole"] == "yes")
                 {
                     story_txt += "\n\nSince it's not possible for the dark matter supercollider to open an exit wormhole remotely, Mi'raj can only jump to natural wormholes scattered across the Milky Way. This limitation is evident on the hologram - Mi'raj's journey comprises a series of squiggly white lines around wormholes, which represent normal exploratory paths around select planets, and long red lines that connect two wormholes, which represent hyper jumps.\n\nThe last planet visited by Mi'raj was 25 thousand light years from Earth. Before that, Mi'raj has made 28 hyper jumps and explored 37 planets in the Milky Way over a span of 8 years. While the hyper jump points seem random, each jump takes Mi'raj further and further from Earth and closer and closer to the edge of the Milky Way.\n\nThe last jump Mi'raj made is the most puzzling - it appears to be further than all previous jumps combined, and exited from a wormhole in the vicinity of a very bright object near the galaxy map center. Another big mystery is - that's not where Mi'raj is now.\n\nI rub the control orb of the hologram to zoom in to the bright object, and find an annotation 'SGR-23473243'.";
-                    if (GV.know["magnetar"] == "no")
+                    if (GV.know["magnetar"] != "yes")
                     {
                         story_txt += "\n\nI must find out more about SGR-23473243.";
                         GV.know["magnetar"] = "search";

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI; 
 
-public class PauseReloadButton : MonoBehaviour {
+public class PausedReloadButton : MonoBehaviour {
 
 	public Text label;
 	public Text subLabel;
