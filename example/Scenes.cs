@@ -106,7 +106,7 @@ public static class Scenes {
 			source.clip = Resources.Load ("Audio/main_theme") as AudioClip;
 			source.Play ();
 			Add<ChartManager> ("ChartManager");
-			Add<AdMobManager2> ("AdMobManager2");
+			Add<AdMobManager> ("AdMobManager");
 		}
 		WithSprite<GameoverRestart> ("New Game");
 		WithSprite<GameoverLoad> ("Continue");

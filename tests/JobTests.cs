@@ -243,9 +243,9 @@ public class JobTests {
 		Assert.Equal(-14.4f, panel.transform.position.x, 3);
 
 		/* a closed interstitial asks for the next one */
-		InterstitialAd shown = AdMobManager2.interstitial;
-		GameObject.Find("AdMobManager2").GetComponent<AdMobManager2>().HandleInterstitialClosed(shown, EventArgs.Empty);
-		Assert.NotSame(shown, AdMobManager2.interstitial);
+		InterstitialAd shown = AdMobManager.interstitial;
+		GameObject.Find("AdMobManager").GetComponent<AdMobManager>().HandleInterstitialClosed(shown, EventArgs.Empty);
+		Assert.NotSame(shown, AdMobManager.interstitial);
 
 		SpriteRenderer character = GameObject.Find("Character").GetComponent<SpriteRenderer>();
 		string seen = character.sprite.name;

@@ -27,7 +27,7 @@ public class PausedExitButton : MonoBehaviour {
 	IEnumerator PressedAction () {
 		yield return new WaitForSeconds(0.2f);
 		GV.state = GV.prev_state;
-		AdMobManager2.ShowInterstitial ();
+		AdMobManager.ShowInterstitial ();
 		Application.LoadLevel ("Intro");
 	}
 }

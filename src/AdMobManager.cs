@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using GoogleMobileAds.Api;
 
-public class AdMobManager2 : MonoBehaviour {
+public class AdMobManager : MonoBehaviour {
 
 	/* runtime param */
 	public static BannerView bannerView;
