@@ -129,17 +129,17 @@ public class PlayController : MonoBehaviour {
 			}
 		} else if (GV.state == GV.STATE.explore) {
 			if (pressedBtn == "Move Button") {
-				map.GetComponent<Map>().hide_mov();
+				map.hide_mov();
 			} else if (pressedBtn == "See Button") {
-				map.GetComponent<Map>().hide_poi();
+				map.hide_poi();
 			}
 			if (btn == "See Button") {
-				map.GetComponent<Map>().show_poi();
+				map.show_poi();
 			} else if (btn == "Move Button") {
-				map.GetComponent<Map>().show_mov();
+				map.show_mov();
 			}
 			else if (btn == "Story Button") {
-				map.GetComponent<Map>().show_scene();
+				map.show_scene();
 			}
 		}
 		pressedBtn = btn;
