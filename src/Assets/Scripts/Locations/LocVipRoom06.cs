@@ -73,7 +73,6 @@
         }
 
         private string generate_command_puzzle(string seed) {
-            string digits;
             int[] n = new int[9];
             for(int i=0;i<9;i++) {
                 n[i] = seed[i] - '0';
@@ -82,8 +81,6 @@
             int lsum = n[0] + n[3] + n[6] + n[7] + n[8];
             int hsum = n[0] + n[2] + n[3] + n[4] + n[5] + n[6] + n[8];
             int tsum = n[0] + n[1] + n[2] + n[4] + n[7];
-            digits = "X" + xsum + "-L" + lsum + "-H" + hsum + "-T" + tsum;
-
-            return digits;
+            return "X" + xsum + "-L" + lsum + "-H" + hsum + "-T" + tsum;
         }
 }
