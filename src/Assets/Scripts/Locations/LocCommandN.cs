@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class LocCommandN : Location {
 	int miraj_count, id_count, rift_count;
-	Dictionary<string, int> know2;
+	Dictionary<string, int> told;
 	int stage;
 	string[] ch; int ch_count;
 	bool good_ship, kind_man;
@@ -13,23 +13,23 @@ public class LocCommandN : Location {
 	public override void Start () {
 		base.Start ();
 
-		know2 = new Dictionary<string, int> ();
-		know2 ["commander log"] = 0;
-		know2 ["magnetar"] = 0;
-		know2 ["miraj lost"] = 0;
-		know2 ["jump warning"] = 0;
-		know2 ["im commander"] = 0;
-		know2 ["vision 1"] = 0;
-		know2 ["vision 2"] = 0;
-		know2 ["alien talk"] = 0;
-		know2 ["brain"] = 0;
-		know2 ["endosymbio intro"] = 0;
+		told = new Dictionary<string, int> ();
+		told ["commander log"] = 0;
+		told ["magnetar"] = 0;
+		told ["miraj lost"] = 0;
+		told ["jump warning"] = 0;
+		told ["im commander"] = 0;
+		told ["vision 1"] = 0;
+		told ["vision 2"] = 0;
+		told ["alien talk"] = 0;
+		told ["brain"] = 0;
+		told ["endosymbio intro"] = 0;
 
-		know2 ["hyper rift"] = 0;
-		know2 ["swapped rooms"] = 0;
-		know2 ["spirit sighting"] = 0;
-		know2 ["blueprint"] = 0;
-		know2 ["premonition"] = 0;
+		told ["hyper rift"] = 0;
+		told ["swapped rooms"] = 0;
+		told ["spirit sighting"] = 0;
+		told ["blueprint"] = 0;
+		told ["premonition"] = 0;
 
 		miraj_count = 0;
 		id_count = 0;
@@ -81,10 +81,10 @@ public class LocCommandN : Location {
 			
 			if (ch_count > 0) {
 				add_choice ("End self introduction");
-				show_story2 (true);
+				show_choices (true);
 			} else {
 				add_choice ("I lost my memories");
-				show_story2 (false);
+				show_choices (false);
 			}
 			break;
 		default:
@@ -116,20 +116,20 @@ public class LocCommandN : Location {
 					"\n\n'That might or might not be the last event I encountered before waking up here.'" +
 					"\n\n'I woke up in a reparation pod when it aborted its reparation. I was obviously injured, but everything that happened between these two events has been a blank to me.' I show Hiroshi the scabs on my thighs.";
 
-				know2 ["vision 1"] = 1;
-				show_story2 (false);
+				told ["vision 1"] = 1;
+				show_choices (false);
 			} else if (txt == "Reveal my identity as the commander") {
 				story_txt = "'He... he was the commander of Mi'raj.' Diego interrupts." +
 					"\n\n'And you were our deputy commander, Hiroshi. But Mi'raj has changed - it's no longer an Iridium mining ship. Things are different here.' He adds.";
 
-				know2 ["im commander"] = 1;
-				show_story2 (false);
+				told ["im commander"] = 1;
+				show_choices (false);
 			} else if (txt == "I lost my memories") {
 				story_txt = "'Until now, nothing that came back to me makes any sense, so I would rather not talk about them and confuse everybody. What about you?' I turn the table." + other;
 				stage = 1;
 			} else if (txt == "End self introduction") {
 				story_txt = "'That's all I can say about myself. What about you?' I turn the table." + other;
-				id_count += know2 ["vision 1"] + know2 ["im commander"];
+				id_count += told ["vision 1"] + told ["im commander"];
 				stage = 1;
 			}
 		} else if (stage == 1) {
@@ -138,7 +138,7 @@ public class LocCommandN : Location {
 					"'One of the galactic holograms in the navigation room south of here is unable to establish the current location of the spaceship. Either the mapping system has malfunctioned, or the spaceship is lost. I believe that the chances of the latter are higher.' I explain." +
 					"\n\n'Yes. I saw all the 'unknown' annotations on that hologram too. It's very alarming...' Hiroshi nods in agreement.";
 
-				know2 ["miraj lost"] = 1;
+				told ["miraj lost"] = 1;
 				miraj_count++;
 				stage = 2;
 			} else {
@@ -159,7 +159,7 @@ public class LocCommandN : Location {
 					"\n\n'What if this is not our world, or timeline?' I counter, while walking to the communication console to playback the commander's log again." +
 					"\n\n'Another thing is that... now that I've heard you speak, I believe that the person who ordered the retreat was you...' I put it gently.";
 
-				know2 ["commander log"] = 1;
+				told ["commander log"] = 1;
 				miraj_count++;
 				stage = 3;
 			} else {
@@ -194,8 +194,8 @@ public class LocCommandN : Location {
 				}
 				story_txt += "'" +
 				"\n\nHiroshi appears disturbed.";
-				know2 ["swapped rooms"] = 1;
-				show_story2 (false);
+				told ["swapped rooms"] = 1;
+				show_choices (false);
 				return;
 			} else if (txt == "Let Shiri share her story") {
 				story_txt =
@@ -204,8 +204,8 @@ public class LocCommandN : Location {
 					"\n\n'A person's spirit only leaves his body when he dies. Samuel is alive, so his spirit must have been pulled out of his body by accident. I suspect that this unusual phenomenon is linked to the rifting accident of the spaceship.' Shiri dodges Hiroshi's question." +
 					"\n\n'Maybe Samuel is just in a state of... traumatic withdrawal? What do you think, commander?' Hiroshi smirks scornfully.";
 					
-				know2 ["spirit sighting"] = 1;
-				show_story2 (false);
+				told ["spirit sighting"] = 1;
+				show_choices (false);
 				return;
 			} else if (txt == "Let Martha share her story") {
 				story_txt =
@@ -213,8 +213,8 @@ public class LocCommandN : Location {
 					"\n\n'So you suspect that we're in a reality show, watched by millions of faceless audiences?' questions Hiroshi." +
 					"\n\n'No. I think this is too elaborate to be just a sick prank. This spaceship is real.' Martha rejects the notion of a prank. 'I've known Emir for 20 years. He's really smart, but a down to earth family man, not someone you would associate with some top secret government spaceship project. The similarity between his spaceship design and Mi'raj is an incredibly intriguing coincidence.'" +
 					"\n\nHiroshi listens attentively.";
-				know2 ["blueprint"] = 1;
-				show_story2 (false);
+				told ["blueprint"] = 1;
+				show_choices (false);
 				return;
 			} else if (txt == "Let Kwame share his story") {
 				story_txt = "'Mi'raj came into my dream a long time ago. As I told the commander, I walked the same hallways, opened the same hatches, entered the same rooms and looked at the same holographic paintings.'" +
@@ -222,11 +222,11 @@ public class LocCommandN : Location {
 					"\n\n'It's not possible. I don't play video games. I'm a fan of real science, not fiction. I don't remember the faces in my dream well, but I somehow knew that I was part of the crew of the spaceship, and in charge of the cargohold. I just didn't know what the cargo were. One last thing - the androids look the same too.'" +
 					"\n\n'The dream felt like an alternate reality. It felt so real that I remember it till this day.'" +
 					"\n\nHiroshi listens attentively.";
-				know2 ["premonition"] = 1;
-				show_story2 (false);
+				told ["premonition"] = 1;
+				show_choices (false);
 				return;
 			} else if (txt == "End story sharing"){
-				rift_count += know2 ["swapped rooms"] + know2 ["spirit sighting"] + know2 ["blueprint"] + know2 ["premonition"];
+				rift_count += told ["swapped rooms"] + told ["spirit sighting"] + told ["blueprint"] + told ["premonition"];
 
 				if (rift_count >= 3 && GV.know["hyper rift"] == "yes") {
 					story_txt = "'These are some stories!' Hiroshi is visibly atonished. 'They can't be mere coincidences, can they?' Hiroshi lapses into deep contemplation.";
@@ -251,17 +251,17 @@ public class LocCommandN : Location {
 					"\n\n'So, did we come from another universe?' Hiroshi's curiosity is aroused." +
 					"\n\n'The article doesn't go into detail about the crossover part of the theory, but I think it might refer to a spiritual crossover, not a physical crossover. The wounds on my body belong to this body, in this universe, but my spirit and part of my memory came from another universe. These parallel universes have different degrees of similarities and dissimilarities.'";
 
-					if (know2 ["swapped rooms"] == 1) {
+					if (told ["swapped rooms"] == 1) {
 						story_txt += "\n\n'Diego's original universe also has a Mi'raj, but ours doesn't, so his universe is the most similar to this one. Still, there are major dissimilarities, such as the their primary missions - mining versus life seeking.'";
 					}
-					if (know2["premonition"] == 1) {
+					if (told["premonition"] == 1) {
 						story_txt +=
 					"\n\n'The rift might not be the only way our spirits can crossover to another universe. Kwame dreamed about Mi'raj before. His spirit might have visited this universe - or another universe with a Mi'raj in it - through dreaming.'";
 					}
-					if (know2["blueprint"] == 1) {
+					if (told["blueprint"] == 1) {
 						story_txt += "\n\n'In Martha's case, her brush with Mi'raj is nothing more than a film prop, but think deeper - where did the prop designer get his inspiration from? It's not too far-fetched to assume that he had seen an actual Mi'raj in another universe through his dream. Of course, the reverse might also be true - this Mi'raj might have been inspired by the film prop!'";
 					}
-					if (know2["spirit sighting"] == 1) {
+					if (told["spirit sighting"] == 1) {
 						story_txt += "\n\n'The most unsettling case is Samuel's. I'm afraid that his is a tragic case of an incomplete crossover. The spirit seen by Shiri could have come from another universe, or it could be Samuel's own spirit being forced out of his body...'";
 					}
 
@@ -269,7 +269,7 @@ public class LocCommandN : Location {
 					"\n\n'They've either died, drifting in the Hyper Rift, or, like you say, swapped places with us.' I suggest several possibilities. 'If they've swapped places with us, they're probably in the same state of confusion and amnesia over there as we're over here...'" +
 					"\n\nI take a deep breath. For now, everyone seems fairly satisfied with my deductions.";
 
-				know2 ["hyper rift"] = 1;
+				told ["hyper rift"] = 1;
 				rift_count ++;
 				stage = 5;
 			} else {
@@ -287,8 +287,8 @@ public class LocCommandN : Location {
 					story_txt += "\n\n'My blindness is probably a good example of this breakdown.' Cecile adds. Her bright yellow eyes hardly blink.";
 				}
 				story_txt += "\n\nHiroshi nods quietly.";
-				know2 ["magnetar"] = 1;
-				show_story2 (false);
+				told ["magnetar"] = 1;
+				show_choices (false);
 				return;
 			} else if (txt == "Talk about the precision error") {
 				story_txt =
@@ -296,17 +296,17 @@ public class LocCommandN : Location {
 					"\n\n'The planning crew was eager to head home, so they planned a jump that was too big and too ambitious. They've either completely overlooked the warning or failed to report it to you. The error caused the spaceship to deviate to a wrong wormhole exit, where it encountered the deadly magnetar.'" +
 					"\n\n'Where were YOU at that time?' Hiroshi's lips twitch." +
 					"\n\n'Like I said earlier, I was recovering in a reparation pod. I might have delegated the jump mission to you - after all, you were the deputy commander.' I remind him.";
-				know2 ["jump warning"] = 1;
-				show_story2 (false);
+				told ["jump warning"] = 1;
+				show_choices (false);
 				return;
 			} else if (txt == "Turn silent") {
 				story_txt = "'I guess we've covered everything about the spaceship accident. Time to return to the present to tackle the crisis at hand.' Hiroshi decides to let the matter rest.";
-				miraj_count += know2["magnetar"] + know2["jump warning"];
+				miraj_count += told["magnetar"] + told["jump warning"];
 				stage = 6;
 			} else {
 				story_txt = "'What? Where did you get the idea from?' Hiroshi's eyes almost pop out. 'Is there any audio log or file to back up your claim?'" +
 					"\n\nMy credibility just nosedives.";
-				show_story2 (false);
+				show_choices (false);
 				return;
 			}
 		} else if (stage == 6) {
@@ -314,29 +314,29 @@ public class LocCommandN : Location {
 				story_txt = "'I... I actually had a second vision after the first one.' I confess. 'In the second vision, I was again piloting a plane, flying through stormy weather. But, the cockpit looked foreign, filled with strange symbols, geometric shapes and squirmy lines that glow in the dark in multi colors. The craziest thing was that the plane hit a pterodactyl...' I pause to watch Hiroshi's reaction." +
 					"\n\n'Are you pulling a fast one on me? A pterodactyl?' Hiroshi can't believe what he just heard. 'So what happened next? Did your plane crash? Were you alone in the plane?'" +
 					"\n\n'The vision ended right there... with a loud bang and a blinding flash. I didn't see anyone else.'";
-				know2 ["vision 2"] = 1;
-				show_story2 (false);
+				told ["vision 2"] = 1;
+				show_choices (false);
 				return;
 			} else if (txt == "I was seen talking to aliens") {
 				story_txt = "'According to Mia's diary, she saw me communicate with the aliens on Mi'raj before we froze them. I believe that I get this ability from an endosymbiotic enhancement.' I deduce. 'But I don't believe that there is an organism on Earth that's capable of interacting with a life form unknown to it.'" +
 					"\n\n'Endosymbiotication requires foreign cells - what is the source of your foreign cells?' Hiroshi asks pointedly." +
 					"\n\n'I couldn't find any information about it in my room.'";
-				know2 ["alien talk"] = 1;
-				show_story2 (false);
+				told ["alien talk"] = 1;
+				show_choices (false);
 				return;
 			} else if (txt == "I've an abnormal brain") {
 				story_txt = "'Klara performed a scan on me earlier. She found out that my brain was abnormal - It has an extra lobe and an oddly shaped hippocampus. That led me to suspect that I had some augmentation done to my brain back on Earth.'" +
 					"\n\n'In theory, the endosymbiotication technology allows the human cells to host foreign cell components without changing the physical appearance of the host.'" +
 					"\n\n'But my brain has changed. I suspect that the magnetar accident might have triggered a mutation of the augmented cells.' my voice trembles, exposing my anxiety." +
 					"\n\n'Would your brain and memories be overtaken by the foreign cells over time?' Klara reads my deepest fear out loud. 'If that happened, would you still be... you?'";
-				know2 ["brain"] = 1;
-				show_story2 (false);
+				told ["brain"] = 1;
+				show_choices (false);
 				return;
 			} else if (txt == "End sharing") {
 				
-				id_count += know2 ["vision 2"] + know2 ["alien talk"] + know2 ["brain"];
+				id_count += told ["vision 2"] + told ["alien talk"] + told ["brain"];
 				
-				if (know2 ["vision 2"] + know2 ["alien talk"] + know2 ["brain"] == 3) {
+				if (told ["vision 2"] + told ["alien talk"] + told ["brain"] == 3) {
 					story_txt = "My revelations are followed by a long silence that buries everyone in deep thought." +
 						"\n\n'I DO have a hypothetical explanation for this mystery.' Hiroshi breaks the silence." +
 						"\n\n'I believe that your brain is hosting components from foreign cells with an extra-terrestrial origin, or from an advanced race once ruled the Earth. The origin might date as far back as the dinosaur era.'" +
@@ -373,14 +373,14 @@ public class LocCommandN : Location {
 					"\n\n'What if we failed? If we were lucky, we might fly straight into a black hole or a supernova, and our death would be swift. But, if we were unlucky, rifting could happen again. Who know what it would do to us next time? Maybe it would turn us into aliens? Or worse - maybe it would merge us with the aliens into some hideous conjoined abominations?'" +
 					"\n\nHiroshi's frightening hypotheses sound far worse than death. They are unsettling, yet quite probable. After all, we know so little about the rifting phenomenon.";
 				
-				if (rift_count >= 4 && know2 ["hyper rift"] == 1) {
+				if (rift_count >= 4 && told ["hyper rift"] == 1) {
 					story_txt += "\n\n'If the Hyper Rift theory were real, we would just be trading places with our parallel selves in the rift. Can you live with your conscience trading their normal lives with our current ones? Aren't their lives just as precious as ours once were?'";
 				}
 
 				story_txt += "\n\nA painfully long pause follows." +
 					"\n\n'We should either wait to be rescued or... or we take our own lives now.' I conclude solemnly.";
 
-			} else if (know2 ["hyper rift"] == 1 && rift_count >= 4) {
+			} else if (told ["hyper rift"] == 1 && rift_count >= 4) {
 				story_txt = "In the end of our discussion, we walk over to the DMS and the engine control centers to explore our options." +
 					"\n\n'We might be able to use the same way that brought us here to get out - by staging a rifting event.' I suggest, while poring over the charts and tables on display on the engine console. 'These historical propulsion data... they were calculated to fly Mi'raj all the way to the exit wormholes. What if we only apply a fraction of the values? That would force rifting to occur before the spaceship reaches its destination, no?'" +
 					"\n\n'That is a rather clever idea.' Hiroshi praises." +
@@ -410,7 +410,7 @@ public class LocCommandN : Location {
 				} else {
 					grand_ending (2);
 				}
-			} else if (know2 ["hyper rift"] == 1 && rift_count >= 4) {
+			} else if (told ["hyper rift"] == 1 && rift_count >= 4) {
 				if (good_ship) {
 					if (kind_man) {
 						grand_ending (3);
@@ -453,7 +453,7 @@ public class LocCommandN : Location {
 				add_choice ("Lost in an unknown world");
 			}
 			add_choice ("I'm not sure");
-			show_story2 (true);
+			show_choices (true);
 
 		} else if (stage == 2) {
 			story_txt += "\n\n'How did something as big as a spaceship get lost? We're talking about a high-tech, large scale mapping system that triangulate with stars tens or hundreds of light years away, aren't we?' Hiroshi throws a fit of frustration.";
@@ -464,7 +464,7 @@ public class LocCommandN : Location {
 				add_choice ("Due to retreating into rifting passage");
 			}
 			add_choice ("I'm not sure");
-			show_story2 (true);
+			show_choices (true);
 		} else if (stage == 3) {
 			story_txt += "\n\n'Why can't I remember what I did? Why am I even here?' Hiroshi unleashes a powerful kick on the commander's chair, hurling it to the far side of the room.";
 			ch_count = 0;
@@ -482,17 +482,17 @@ public class LocCommandN : Location {
 			}
 			if (ch_count > 0) {
 				add_choice ("End story sharing");
-				show_story2 (true);
+				show_choices (true);
 			} else {
 				add_choice ("I've no answer");
-				show_story2 (false);
+				show_choices (false);
 			}
 		} else if (stage == 4) {
 			story_txt += "\n\n'What do you think? Do you have a plausible explanation?' Everyone stares at me, as if begging for an answer.";
 			ch_count = 0;
 			add_choice ("Present the Hyper Rift theory");
 			add_choice ("There's no scientific explanation");
-			show_story2 (false);
+			show_choices (false);
 		} else if (stage == 5) {
 			story_txt += "\n\n'Fair enough. Anyway, I wonder why I ordered a retreat to a rifting passage? What was it that we were trying to escape from?' Hiroshi attempts to pursue the root cause of the rifting accident again.";
 			ch_count = 0;
@@ -505,7 +505,7 @@ public class LocCommandN : Location {
 			add_choice ("Talk about alien invasion");
 			add_choice ("Talk about wrong DMS optimisation");
 			add_choice ("Turn silent");
-			show_story2 (true);
+			show_choices (true);
 		} else if (stage == 6) {
 			story_txt += "\n\n'There are... something else, Hiroshi.' I hesitate." +
 				"\n\n'What is it?'";
@@ -526,7 +526,7 @@ public class LocCommandN : Location {
 			} else {
 				add_choice ("Nevermind");
 			}
-			show_story2 (false);
+			show_choices (false);
 		}
 	}
 
@@ -535,7 +535,7 @@ public class LocCommandN : Location {
 		ch_count++;
 	}
 
-	void show_story2(bool mix){
+	void show_choices(bool mix){
 		if (mix) {
 			string temp;
 			for (int j = 0; j < 5; j++) {
