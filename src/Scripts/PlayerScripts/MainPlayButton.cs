@@ -84,7 +84,7 @@ public class MainPlayButton : MonoBehaviour {
 		transform.position = org_pos;
 		int steps = 10;
 		for(int i=1; i<=steps; i++){
-			ren.color = new Color(ren.color.r, ren.color.g, ren.color.b, (float)i / (float)steps);
+			ren.color = new Color(ren.color.r, ren.color.g, ren.color.b, (float)i / steps);
 			yield return null;
 		}
 		hidden = false;
@@ -93,7 +93,7 @@ public class MainPlayButton : MonoBehaviour {
 	private IEnumerator hide1(){
 		int steps = 10;
 		for(int i=steps-1; i>=0; i--){
-			ren.color = new Color(ren.color.r, ren.color.g, ren.color.b, (float)i / (float)steps);
+			ren.color = new Color(ren.color.r, ren.color.g, ren.color.b, (float)i / steps);
 			yield return null;
 		}
 		transform.position = org_pos - new Vector3(0f, 10f, 0f);

@@ -15,8 +15,8 @@ public class TypeWriter : MonoBehaviour {
 		org_col = txt.color;
 	}
 	
-	public void new_text (string new_txt1) {
-		new_txt = new_txt1;
+	public void new_text (string text) {
+		new_txt = text;
 		if (new_txt != string.Empty) {
 			if (is_typing) {
 				StopCoroutine ("type_text");
@@ -45,7 +45,7 @@ public class TypeWriter : MonoBehaviour {
 	}
 	
 	IEnumerator type_text () {
-		int delta_i = new_txt.Length/250 + 5;;
+		int delta_i = new_txt.Length/250 + 5;
 		for (int i=1; i<=new_txt.Length; i+=delta_i) {
 			txt.text = new_txt.Substring(0, i);
 			int num_rdm_c = Mathf.Min(551, new_txt.Length) - i;
