@@ -53,7 +53,7 @@ public class AchievePanelControl : PanelControl {
 
 		// animate the pan
 		for (int i=1; i<=10; i++) {
-			transform.position = Vector3.Lerp (orgpos, newpos, (float)i/10.0f);
+			transform.position = Vector3.Lerp (orgpos, newpos, i/10.0f);
 			yield return new WaitForSeconds(0.01f);
 		}
 

@@ -28,9 +28,9 @@ public class ChartManager : MonoBehaviour {
 		}
 
 		/* initialize achievements */
-		achieveID = new string[14];
+		achieveID = new string[GV.num_achieve];
 		if (GV.appstore == GV.STORE.none) {
-			for (int i=0; i<14; i++) { 
+			for (int i=0; i<GV.num_achieve; i++) { 
 				achieveID [i] = "hyper_rift_achieve_" + i; 
 			}
 		} else {

@@ -18,7 +18,7 @@ public class GV {
 
 	/* achievements: the grand endings A to N */
 	public static int num_achieve = 14;
-	public static int[] achieved = new int[14];
+	public static int[] achieved = new int[num_achieve];
 	public static int max_endings;
 
 	/* room name -> 0 or 1, filled by Map */

@@ -67,7 +67,7 @@ public class TypeWriter : MonoBehaviour {
 	IEnumerator fade_in () {
 		int steps = 30;
 		for (int i=1; i<=steps; i++) {
-			txt.color = new Color (org_col.r, org_col.g, org_col.b, (float)(i)/steps);
+			txt.color = new Color (org_col.r, org_col.g, org_col.b, (float)i/steps);
 			yield return null;
 		}
 		is_fading_in = false;
