@@ -12,15 +12,15 @@ public class EndingBox : MonoBehaviour {
 	public Text label;
 
 	/* local param */
-	SpriteRenderer rand;
+	SpriteRenderer ren;
 
 	// Use this for initialization
 	void Start () {
-		rand = GetComponent<SpriteRenderer> ();
+		ren = GetComponent<SpriteRenderer> ();
 
 		/* set appropriate sprite */
-		if (end_id % 2 == 1) { rand.sprite = good_end; }
-		else { rand.sprite = bad_end; }
+		if (end_id % 2 == 1) { ren.sprite = good_end; }
+		else { ren.sprite = bad_end; }
 		
 		/* set appropriate color */
 		if(GV.achieved [end_id] == 1) { 
@@ -31,7 +31,7 @@ public class EndingBox : MonoBehaviour {
 		} else { 
 
 			/* not achieved this ending */
-			rand.color = new Color(rand.color.r, rand.color.g, rand.color.b, 0.25f);
+			ren.color = new Color(ren.color.r, ren.color.g, ren.color.b, 0.25f);
 
 			label.text = string.Empty;
 
