@@ -203,7 +203,7 @@ public class LocQuarterNE : Location {
 			} else {
 				
 				int damage = 0;
-				string temp_txt = "I'm";
+				string shooters = "I'm";
 
 				if (GV.npc["greg"] != "follow" || GV.plot["greg weapon"] == "none") {
 
@@ -217,7 +217,7 @@ public class LocQuarterNE : Location {
 						damage = -15;
 					}
 					
-					temp_txt = "Greg and I are";
+					shooters = "Greg and I are";
 
 				}
 
@@ -225,7 +225,7 @@ public class LocQuarterNE : Location {
 					
 					story_txt = "I examine Eunseo's dead body, and discover that her stomach has been ripped open, and a jellyfish alien is feeding on her womb."
 					+ "\n\nI aim my laser pistol at it, but before I can pull the trigger, the alien springs forward and stabs my chest aggressively with its sharp tentacles."
-					+ "\n\nFortunately, amidst the havoc, " + temp_txt + " still able to fire a few lethal shots at the alien to take it down. I suffer " + damage.ToString () + " health loss.";
+					+ "\n\nFortunately, amidst the havoc, " + shooters + " still able to fire a few lethal shots at the alien to take it down. I suffer " + damage.ToString () + " health loss.";
 					
 					GV.plot["eunseo alien"] = "killed";
 					end_story();
