@@ -561,15 +561,15 @@ public class LocCommandN : Location {
 	}
 
 	void grand_ending(int i){
-		string ending2 = "The entry wormhole opened by the DMS enveloped us in a ball of darkness and momentarily shutdown every system on the spaceship. The constellation around us contorted and stretched before vanishing from sight. Without any visual reference, we couldn't tell whether the spaceship was speeding through the darkness. Maybe everything flew by so fast that our eyes couldn't register them. Maybe nothing inside the hyper passage could reflect light.";
-		string ending3 = "For the next few activity cycles, we trained ourselves to use the heavy weaponry in the armory, under Hiroshi's tutelage. Shotgun, machine gun, ripper, terminator - we learned them all. We aggressively sought and took out the alien hives one by one. We vigilantly looked out for each other - training together, eating together and taking turn to sleep. Eventually, we managed to wipe out the aliens.";
-		string ending4 = "The first jump was absolutely nerve-wrecking. " + ending2 + " Minutes later, all systems were back online, and we cheered the sight of of a new constellation again.";
-		string ending5 = ending3 + "\n\n" + "To our devastation, we soon discovered that the telescope of the spaceship has been damaged. Without the tool and skill to repair it, we lost one of the most instrumental equipments for our plan to succeed. " +
+		string wormhole_entry = "The entry wormhole opened by the DMS enveloped us in a ball of darkness and momentarily shutdown every system on the spaceship. The constellation around us contorted and stretched before vanishing from sight. Without any visual reference, we couldn't tell whether the spaceship was speeding through the darkness. Maybe everything flew by so fast that our eyes couldn't register them. Maybe nothing inside the hyper passage could reflect light.";
+		string alien_purge = "For the next few activity cycles, we trained ourselves to use the heavy weaponry in the armory, under Hiroshi's tutelage. Shotgun, machine gun, ripper, terminator - we learned them all. We aggressively sought and took out the alien hives one by one. We vigilantly looked out for each other - training together, eating together and taking turn to sleep. Eventually, we managed to wipe out the aliens.";
+		string first_jump = "The first jump was absolutely nerve-wrecking. " + wormhole_entry + " Minutes later, all systems were back online, and we cheered the sight of of a new constellation again.";
+		string blind_jumps = alien_purge + "\n\n" + "To our devastation, we soon discovered that the telescope of the spaceship has been damaged. Without the tool and skill to repair it, we lost one of the most instrumental equipments for our plan to succeed. " +
 			"Instead of waiting for a miracle, we decided to press forward, even if it meant jumping blindly into random wormholes located by the navigation planning console." +
-			"\n\n" + "Many more activity cycles passed before we became comfortable enough with our knowledge of the spaceship to execute our plan. " + ending4 + "\n\n" +
+			"\n\n" + "Many more activity cycles passed before we became comfortable enough with our knowledge of the spaceship to execute our plan. " + first_jump + "\n\n" +
 			"We made many, many jumps since, and witnessed countless beautiful constellations, but we never made it back to the Milky Way. The constant 'unknown' annotations on the galaxy hologram gradually became a harbinger of our doomed fate.";
-		string ending6 = "After a few hours of exploring the command center, we identified all the terminals and programs involved in the execution of hyper jumps. We set them to re-apply the settings of the previous jump - all except the propulsion settings, which were deliberately set 90% lower. The direction of propulsion was arbitrarily set, as we had no plan to exit normally from the hyper passage." +
-			"\n\n" + "My heart skipped several beats when I initiated the moment of truth. " + ending2 +
+		string rift_jump = "After a few hours of exploring the command center, we identified all the terminals and programs involved in the execution of hyper jumps. We set them to re-apply the settings of the previous jump - all except the propulsion settings, which were deliberately set 90% lower. The direction of propulsion was arbitrarily set, as we had no plan to exit normally from the hyper passage." +
+			"\n\n" + "My heart skipped several beats when I initiated the moment of truth. " + wormhole_entry +
 			"\n\n" + "Seconds later, the faint rumbling of the spaceship's thrusters died down. I cracked a bitter smile, turned around to look the others for one last time." +
 			"\n\n" + "." +
 			"\n\n" + "." +
@@ -619,42 +619,42 @@ public class LocCommandN : Location {
 				"\n\n" + "'This is a beautiful death too, Hiroshi.' With this last thought, I closed my eyes.";
 			break;
 		case 3:
-			ending_txt = ending6 +
+			ending_txt = rift_jump +
 				"I find myself inside the cockpit of an airplane, cruising steadily above the golden clouds in the sky. Slouching against the pilot seat, I turn my head to one side to avert the smarting first rays of the rising sun over the horizon. The time is just past the crack of dawn." +
 				"\n\n" + "'Are you alright, captain? You... don't look well.' asks Hiroshi, my co-pilot. 'Air control just informed us that the second runway at Tullamarine has been cleared for landing. Are we ready for descent?'" +
 				"\n\n" + "I hastily nod, despite being distracted by an inexplicable sense of lost time and the pain on my thigh." +
 				"\n\n" + "'Rise and shine, cabin crew. Please prepare for landing'";
 			break;
 		case 4:
-			ending_txt = ending6 +
+			ending_txt = rift_jump +
 				"I'm lying prone on a crooked metallic surface. As I struggle to get up, I almost passes out from a sharp pain in my lower torso." +
 				"\n\n" + "I find myself trapped inside the broken fuselage of a crashed airplane, without my left leg. Rain is pelting down heavily on the burning wreckage and the corpses bobbing around me in the pitch black sea. I scream in every direction, but there is nothing but rogue waves on the distant horizon." +
 				"\n\n" + "As I gradually lose my strength and consciousness, a swarm of jellyfish pay a visit. Their glowing yellow bells light up the sea like stars in the galaxy." +
 				"\n\n" + "Corpses... jellyfish... starry galaxy... I was consumed by an indescribable sense of deja vu before collapsing into my own pool of blood.";
 			break;
 		case 5:
-			ending_txt = ending6 +
+			ending_txt = rift_jump +
 				"I find myself staring out the window of a tall tower overseeing a packed cluster of futuristic high rise buildings in a hemispherical glass dome. Outside the tower, beings with giant wings bask under three tiny suns as they fly in criss-cross patterns among the buildings. Shadows turn, stretch and shrink quickly while the dome cruises at high speed across violet clouds. Further outside, I see a few other domes cruising at different altitudes." +
 				"\n\n" + "'Good morning, executor.' A female being walks into the room with a circular tablet. Her wings are tucked neatly behind her back. 'The full genesis report is ready, executor. Please review and approve it. We're ready to depart for the next planet, at your order.'" +
 				"\n\n" + "I pore over the tablet. My mind rapidly deciphers the glowing symbols and squirmy lines to reveal a detailed report on the seeding of life on this planet. It contains data about the anatomy, life cycle, adaptability and food chain order for millions of organisms." +
 				"\n\n" + "'Yes. Please proceed.' I spread my wings courteously.";
 			break;
 		case 6:
-			ending_txt = ending6 +
+			ending_txt = rift_jump +
 				"I find myself staring out the window of a tall tower overseeing a packed cluster of futuristic high rise buildings in a hemispherical glass dome. Outside the tower, beings with giant wings bask under two giant moons - one white, one orange - as they fly in criss-cross patterns among the buildings. The dome cruises at high speed through ash gray smog, passing miles and miles of smoky ruins belonging to once glorious civilizations. Now, they are at war with each other, desecrating their lands with bombardments and massacres." +
 				"\n\n" + "'Good evening, executor.' A female being walks into the room with a circular tablet. Her wings are tucked neatly behind her back. 'The full judgment report is ready, executor. Please review and approve it. We're ready to reset this planet, at your order.'" +
 				"\n\n" + "I pore over the tablet. My mind rapidly deciphers the glowing symbols and squirmy lines to reveal a detailed report on how 14 of the species on this planet rose to the pinnacles of their civilizations through 10 millenniums of biological evolution and monumental achievements. Now, consumed by envy, greed and lust for power, they channel their scientific breakthroughs and resources into high tech weaponry, and use it against each other. Centuries of war have caused the mass extinction of neutral species and driven the planet to the brink of annihilation." +
 				"\n\n" + "'Yes... please proceed.' I rustle my wings forlornly.";
 			break;
 		case 7:
-			ending_txt = ending6 +
+			ending_txt = rift_jump +
 				"I find myself inside the command center of a spaceship, slouching against the commander chair, eyes transfixed at a cluster of swirling violet bells of a giant planetary nebula. The spaceship is charging at a tenth of light speed toward Earth, turning surrounding planets and stars into prolate spheroids as they whiz by." +
 				"\n\n" + "'It's kind of like a school of jellyfish, isn't it?' utters Hiroshi, my deputy commander, adoringly. 'Anyway - GREAT NEWS! We've just received the broadcast from Earth! They'll be opening the wormhole in 60 minutes. We're all set to initiate the final jump protocol, commander!'" +
 				"\n\n" + "I nod quickly, despite being distracted by an inexplicable sense of lost time." +
 				"\n\n" + "'It's good to finally return home after twelve long years, commander!' Cecile shouts ecstatically from behind the communication terminal.";
 			break;
 		case 8:
-			ending_txt = ending6 +
+			ending_txt = rift_jump +
 				"I twitch feebly on a surface lit table, struggling to fight the strong dose of sedative in my body." +
 				"\n\n" + "I'm lying face up. Through the fuzzy reflection from the ceiling, I see my naked, emancipated body. My skin is greenish white with a scaly texture, and my big, bulbous eyes are black with tiny spots of orange and green. My skull has been cut open, exposing partially incised brain lobes. Hundreds of micro-electrodes transmit neural signals from my brain via gossamer-thin cables to an EEG machine." +
 				"\n\n" + "Standing beside my dissection table are a male human and a female human. The male human draws something into a syringe while the female human is making an audio log:" +
@@ -662,7 +662,7 @@ public class LocCommandN : Location {
 				"\n\n" + "I mustered the last bit of my strength to utter my last word - 'Stop' - before the horrified male human rushes to my side to administer the jab.";
 			break;
 		case 9:
-			ending_txt = ending5 +
+			ending_txt = blind_jumps +
 				"\n\n" + "Miracle did happen in our final jump - well, sort of." +
 				"\n\n" + "Upon exit, we came face to face with an Earth-like planet orbiting in the Goldilocks zone of a yellow dwarf star. Mi'raj's scanner reported that the planet was 80% the size of Earth, 50% covered in water and had plenty of oxygen; it was home to some low level aquatic organisms, but no life-threatening predators. In short, it's habitable enough to be called a new home." +
 				"\n\n" + "Upon landing, we transferred some plants from the hydroponic hall to the native soil. To our amazement, they propagated rapidly. And so it began the mission of civilization building that continues until this day. We made cave dwellings, water dams and farms; we carved all the knowledge in Mi'raj's database onto stone tablets for preservation before the last power reactor depleted. We procreated actively to churn out baby after baby." +
@@ -670,14 +670,14 @@ public class LocCommandN : Location {
 				"\n\n" + "Now, I'm already too old to toil the farms or grind the stones, but there are still a lot to do. Hopefully our capable offspring will carry on our legacy. And, may they find Earth one day.";
 			break;
 		case 10:
-			ending_txt = ending5 +
+			ending_txt = blind_jumps +
 				"\n\n" + "The harbinger came true after our last jump, which sent us into a vast, empty void of the universe with no stars and planets. With just two working power reactors left, there wasn't sufficient power to drive the DMS for another jump." +
 				"\n\n" + "We didn't want to die in cold and hunger, so we ended our lives quickly and painlessly with cyanide." +
 				"\n\n" + "Shortly before I took my last breath, I had another vision - I saw glass domes with densely packed skyscrapers hover in the sky. Below the domes, dinosaurs roamed free on a sprawling grassland." +
 				"\n\n" + "Then, I closed my eyes.";
 			break;
 		case 11:
-			ending_txt = ending5 +
+			ending_txt = blind_jumps +
 				"\n\n" + "Our last jump was best described as the irony of fate. As it flew out of the wormhole, Mi'raj had a close shave with a stationary spaceship. At first, we were ecstatic. We thought we had returned to the Milky Way. We scrambled to establish contact. But our ecstasy soon turned into despair when we discovered that the other spaceship was";
 			if (GV.know ["hyper rift"] == "yes") {
 				ending_txt += " none other than Spaceship Ascendancy - another victim claimed by a rifting accident.";
@@ -691,14 +691,14 @@ public class LocCommandN : Location {
 				"\n\n" + "I lived for another 3 decades after the last jump before dying in my sleep, without ever regaining my lost memories.";
 			break;
 		case 12:
-			ending_txt = ending5 +
+			ending_txt = blind_jumps +
 				"\n\n" + "The harbinger finally came true in our last jump - Mi'raj deviated in the hyper passage and flew straight into a supernova upon exit. The shockwave and intense radiation from the supernova caused the power reactors of Mi'raj to explode. Within a split second, Mi'raj, and everything inside it, were engulfed by a massive ball of nuclear explosion. Our demises were painless and instantaneous." +
 				"\n\n" + "For a fleeting moment, I found myself gazing at the celestial wonder from a great distance, lamenting how insignificant my life was in the grand scheme of the universe.";
 			break;
 		case 13:
-			ending_txt = ending3 +
+			ending_txt = alien_purge +
 				"\n\n" + "Many more activity cycles passed before we became comfortable enough with our knowledge of the spaceship to execute our plan. We found the Milky Way with the telescope - it turned out that we were lost somewhere in the Canis Major Dwarf, about 18 thousands light years from the closet edge of the Milky Way. Along its direction we located a few wormholes with the navigation planning console." +
-				"\n\n" + ending4 +
+				"\n\n" + first_jump +
 				"\n\n" + "The next few jumps went smoothly, save for a few minor hitches. When the 'unknown' annotations on the galaxy hologram were replaced by planet and star codes for the first time, we screamed and wept tears of joy." +
 				"\n\n" + "The wormhole closest to Earth is about 4.7 light years from it. Upon exit, we started broadcasting our coordinates to Earth continuously, requesting for an exit wormhole to be opened on Earth. It will be our most challenging jump yet, because the opening will be much smaller than natural wormholes. It will also be short-lived, so timing and synchronization will be more vital than ever. To tell the truth, I'm not very confident." +
 				"\n\n" + "It will be almost half a decade before the message reaches Earth. In the mean time, we're speeding at 10% of the speed of light toward it." +
