@@ -707,7 +707,7 @@ public class LocCommandN : Location {
 			break;
 		}
 
-		ending_txt += "\n\n\n\n- Ending " + (char)(65 + i) + " -";
+		ending_txt += "\n\n\n\n- Ending " + (char)('A' + i) + " -";
 
 		show_ending (i);
 	}
