@@ -26,7 +26,7 @@ public class LocArmoryN : Location {
                 }
                 if (GV.npc["greg"] == "follow" && GV.plot["greg weapon"] == "none") {
                     story_txt += "As I take another glance at the gun cabinet, Greg mutters, 'You reckon I should take one of these?'\n\nWhich weapon should I suggest to Greg?";
-                    show_story("Take a laser pistol", "Take a shotgun", "Take a rocket launcher", "Leave the fighting to me", string.Empty);
+                    show_story("Take a laser pistol", "Take a shotgun", "Take a rocket launcher", "Leave the fighting to me");
                 } else {
                     story_txt += "For now, I already have everything I need from the gun cabinets.";
                     show_description();

@@ -25,7 +25,7 @@ public class LocLabN : Location {
             story_txt = "The hexagon-shaped metal containers are securely sealed. They probably contain additional laboratory supplies.";
             if (GV.item["room card 07"] == "container") {
                 story_txt += "\n\nUnder the ceiling light, I notice something glistening in a gap among the containers. I reach into the gap and pull out a card with 'Room 07' printed on it.";
-                show_story("Take the Room 07 card", "Leave the card", string.Empty, string.Empty, string.Empty);
+                show_story("Take the Room 07 card", "Leave the card");
             } else {
                 show_description();
             }
@@ -45,7 +45,7 @@ public class LocLabN : Location {
             }
             if (GV.item["syringe"] == "taken") {
                 story_txt += "\n\nAmong the chemical solutions is a small bottle of cyanide. The bottle label shows a skull symbol. Cyanide is used in euthanizing subjects of failed experiments to cut short their suffering. I wonder if it works on the jellyfish aliens?";
-                show_story("Fill the syringe with cyanide", "Leave the cyanide", string.Empty, string.Empty, string.Empty);
+                show_story("Fill the syringe with cyanide", "Leave the cyanide");
             } else {
                 show_description();
             }
@@ -57,7 +57,7 @@ public class LocLabN : Location {
                     story_txt += "\n\nSrikanth approaches the console. In just a few taps, he launches a virtual keyboard.\n\n'Searching for the security backdoor to admin access... found it. Now breaking the RC4-encypted binary config file... ok, done. Now running the file through the hex editor... ok, apparently protocol F is protected by an authorisation code... scanning for the authorisation code... found it. In alphanumerics, it's ISSAC0FE.' Srikanth stops his mumbling and takes his hand off the console.";
                 }
                 story_txt += "\n\nWhat should I do?";
-                show_story("Execute protocol K1", "Execute protocol K2", "Execute protocol F", "Walk away", string.Empty);
+                show_story("Execute protocol K1", "Execute protocol K2", "Execute protocol F", "Walk away");
             } else {
                 story_txt = "The machine is offline. The green solution has been drained. A jellyfish alien is hung lifelessly in the right chamber.";
                 show_description();

@@ -15,7 +15,7 @@ public class LocLabS : Location {
         case "poi_cabinet":
             story_txt = "The cabinet stores a variety of laboratory supplies: empty petri dishes, dissection pans, masks, first aid, and chemicals. There is also a box of empty syringes.";
             if (GV.item["syringe"] == "cabinet") {
-                show_story("Take a syringe", "Leave it", string.Empty, string.Empty, string.Empty);
+                show_story("Take a syringe", "Leave it");
             } else {
                 show_description();
             }
@@ -23,7 +23,7 @@ public class LocLabS : Location {
         case "poi_dissect_eggs":
             story_txt = "On this dissection table, there are four big eggs sitting on a puddle of slimy substance. Two of them have been cut opened. An embryo has been dissected, exposing partially developed alien organs. The anatomy of the embryo is foreign to me.\n\nThe slimy substance has a coat of crimson red slick, likely a mixture of the yolk and the albumen of the eggs.\n\nOne of the screens of the table displays a lengthy report. It contains a noteworthy line:\n\n'The yolk contains a powerful stimulant that accelerates the vasculogenesis and angiogenesis of the embryo. When deprived of this stimulant, the embryo's growth rate is reduced by 95%.";
             if (GV.item["syringe"] == "taken") {
-                show_story("Fill the syringe with yoke", "Leave it", string.Empty, string.Empty, string.Empty);
+                show_story("Fill the syringe with yoke", "Leave it");
             } else {
                 show_description();
             }
@@ -35,7 +35,7 @@ public class LocLabS : Location {
         case "poi_dissect_creature":
             story_txt = "On this dissection table is the carcass of a medium size jellyfish alien. It's a smaller version of the one " + pron("i") + " encountered at the elevator lobby. Its bulbous head has been cut opened, exposing the brain and some nondescript internal organs. A few of its tentacles have been ripped out, and their steely hard shells have been sawed open. Labelled petri dishes containing the alien's tissue samples are stacked up at a corner of the table.\n\nOne of the screens displays this report:\n\n'Endosymbiotication trial #12: Symbiotic agent TR-56 continues to demonstrate disappointing result. Cellular organelles from alien subject JF-22 were successfully acquired by the epidermic cells of subject DUK-6's left arm as endosymbiont, with the help of TR-56. However, the symbiosis lasted 7 days before the foreign organelles devoured the host organelles and transformed the host cells into JF-22 cells.\n\nDuring the symbiotic period, subject DUK-6's arm showed positive signs of a steely epidermis with a barely noticeable change in coloration. After the transformation, the alien cells rapidly multiplied and overpowered DUK-6's immune response. DUK-6 had to be put down.\n\nRecommendation: Proceed to trial #13 with DUK-7 and TR-57.\n\nThere is a dish labelled 'TR-56' on the table.";
             if (GV.item["syringe"] == "taken") {
-                show_story("Fill the syringe with TR-56", "Leave it", string.Empty, string.Empty, string.Empty);
+                show_story("Fill the syringe with TR-56", "Leave it");
             } else {
                 show_description();
             }

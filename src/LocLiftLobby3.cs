@@ -61,7 +61,7 @@ public class LocLiftLobby3 : Location {
                     GV.plot["lift alien"] = "escaped";
                     if (survived) {
                         story_txt += "\n\nI enter one of the elevators and look at the control panel. Which button should I press?";
-                        show_story("Level 1", "Level 2", "Level 3", "Level 4", string.Empty);
+                        show_story("Level 1", "Level 2", "Level 3", "Level 4");
                     } else {
                         ending_txt = story_txt + ending_txt;
                         show_ending(-1);
@@ -78,7 +78,7 @@ public class LocLiftLobby3 : Location {
                 }
             } else {
                 story_txt = pron("I") + " enter one of the elevators and look at the control panel. Which button should I press?";
-                show_story("Level 1", "Level 2", "Level 3", "Level 4", string.Empty);
+                show_story("Level 1", "Level 2", "Level 3", "Level 4");
             }
             break;
         }

@@ -31,7 +31,7 @@ public class LocEngineeringC : Location {
 				if (GV.plot["eng locker"] == "unlocked") {
 					if (GV.item["room card 08"] == "locker") {
 						story_txt = "I walk up the platform to check the lockers. After rummaging through stacks of operating manuals, I find a card with 'Room 08' inscribed on it.";
-						show_story("Take the Room 08 card", "Leave the card", string.Empty, string.Empty, string.Empty);
+						show_story("Take the Room 08 card", "Leave the card");
 					} else {
 						story_txt = "I check the lockers again and find nothing of interest.";
 						show_description();
@@ -58,7 +58,7 @@ public class LocEngineeringC : Location {
 						story_txt += "Undeterred, Hao tries some more, 'Show me the frequency spectrum.'";
 						story_txt += " ";
 						story_txt += "This time, the screen on the android's chest clears up to display a Bode plot. 'There is a narrowband audio signal modulated to a carrier frequency of around 21000Hz. If we demodulate this signal, the tune might become audible.'";
-						show_story("Ask android to demodulate the tune", "Ask about the carrier frequency", string.Empty, string.Empty, string.Empty);
+						show_story("Ask android to demodulate the tune", "Ask about the carrier frequency");
 					} else {
 						show_description();
 					}

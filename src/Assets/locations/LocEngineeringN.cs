@@ -25,7 +25,7 @@ public class LocEngineeringN : Location {
 				if (GV.plot["eng locker"] == "locked") {
 					story_txt += " After some exploration I manage to find and run the utility for unlocking the cabinet in the room, but it prompts for a password.";
 					if (GV.plot["eng music"] == "known") {
-						show_story("Try Danube", "Try Johann", "Try Strauss", "Give up", string.Empty);
+						show_story("Try Danube", "Try Johann", "Try Strauss", "Give up");
 					} else {
 						story_txt += " Unfortunate I've no idea what the password is.";
 						show_description();
@@ -40,7 +40,7 @@ public class LocEngineeringN : Location {
 					story_txt  = "One of these android has been recently repaired, so its operating system has been reset. The touch screen on its chest presents an intuitive setup menu.";
 					story_txt += "\n\n";
 					story_txt += "Out of curiosity, I explore the menu and stumble upon an option to register an 'olfactory signature'. As part of the registration, it requests for an item to be inserted into a slot on the android's abdomen.";
-					show_story("Register myself", "Register an alien", "Quit the setup", string.Empty, string.Empty);
+					show_story("Register myself", "Register an alien", "Quit the setup");
 				} else {
 					story_txt = "Here is where I found Snoop.";
 					show_description();

@@ -54,7 +54,7 @@ public class LocHangarE : Location {
 					story_txt += "Through a top down camera, I observe that the robotic arm is now ";
 					story_txt += cur_deg.ToString();
 					story_txt += " degrees from the position of the card.";
-					show_story("Rotate clockwise", "Rotate counter clockwise", "Reset", "Leave the console", string.Empty);
+					show_story("Rotate clockwise", "Rotate counter clockwise", "Reset", "Leave the console");
 				}else{
 					story_txt = "I don't need to mess with the robotic arm anymore.";
 					show_description();
@@ -91,7 +91,7 @@ public class LocHangarE : Location {
 					story_txt  = "The robotic arm is now ";
 					story_txt += cur_deg.ToString();
 					story_txt += " degrees from the position of the card.";
-					show_story("Rotate clockwise", "Rotate counter clockwise", "Reset", "Leave the console", string.Empty);
+					show_story("Rotate clockwise", "Rotate counter clockwise", "Reset", "Leave the console");
 				}
 				AudioManager.play("robot");
 				break;
@@ -106,7 +106,7 @@ public class LocHangarE : Location {
 					story_txt  = "The robotic arm is now ";
 					story_txt += cur_deg.ToString();
 					story_txt += " degrees from the position of the card.";
-					show_story("Rotate clockwise", "Rotate counter clockwise", "Reset", "Leave the console", string.Empty);
+					show_story("Rotate clockwise", "Rotate counter clockwise", "Reset", "Leave the console");
 				}
 				AudioManager.play("robot");
 				break;
@@ -116,7 +116,7 @@ public class LocHangarE : Location {
 				story_txt  = "The robotic arm returns to its original position. It is now ";
 				story_txt += cur_deg.ToString();
 				story_txt += " degrees from the position of the card.";
-				show_story("Rotate clockwise", "Rotate counter clockwise", "Reset", "Leave the console", string.Empty);
+				show_story("Rotate clockwise", "Rotate counter clockwise", "Reset", "Leave the console");
 				AudioManager.play("robot");
 				break;
 

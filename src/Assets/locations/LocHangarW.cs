@@ -23,7 +23,7 @@ public class LocHangarW : Location {
 
 			case "poi_spacecraft_n":
 				story_txt = "I check out the cockpit of the spacecraft, and find a pair of binoculars.";
-				show_story("Take the binoculars", "Leave the binoculars", string.Empty, string.Empty, string.Empty);
+				show_story("Take the binoculars", "Leave the binoculars");
 				break;
 
 			case "poi_spacecraft_s":

@@ -20,7 +20,7 @@ public class LocLiftLobby4 : Location {
 			case "poi_crate":
 				if (GV.plot["duke body"] == "normal" && GV.item["cart key"] == "container") {
 					story_txt  = "One of the containers has been opened, but its content has been emptied save for a shiny metal plate at the bottom of the container.";
-					show_story("Bend over to take the plate", "Leave it", string.Empty, string.Empty, string.Empty);
+					show_story("Bend over to take the plate", "Leave it");
 				} else {
 					story_txt  = "One of the containers has been opened, but its content has been emptied.";
 					show_description();
@@ -58,7 +58,7 @@ public class LocLiftLobby4 : Location {
 
 			case "mov_lift":
 				story_txt = pron("I") + " enter one of the elevators and look at the control panel. Which button should I press?";
-				show_story("Level 1", "Level 2", "Level 3", "Level 4", string.Empty);
+				show_story("Level 1", "Level 2", "Level 3", "Level 4");
 				break;
 		}
 	}
@@ -87,7 +87,7 @@ public class LocLiftLobby4 : Location {
 
 			case "bend over to take the plate":
 				story_txt = "I reach into the container to grab the shiny metal plate. It turns out to be a card with 'HoverCart' printed on it.";
-				show_story("Take the HoverCart key", "leave it", string.Empty, string.Empty, string.Empty);
+				show_story("Take the HoverCart key", "leave it");
 				break;
 
 			case "take the hovercart key":

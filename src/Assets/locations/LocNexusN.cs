@@ -25,9 +25,9 @@ public class LocNexusN : Location {
 					if (GV.plot["duke body"] == "enhanced") {
 						story_txt += "\n\n";
 						story_txt += "Duke climbs down from my back and approachs the alien hive.";
-						show_story("Let Duke see the abomination", "Stop Duke", string.Empty, string.Empty, string.Empty);
+						show_story("Let Duke see the abomination", "Stop Duke");
 					} else if (GV.item["laser pistol"] == "taken") {
-						show_story("Shoot the abomination", "Leave it", string.Empty, string.Empty, string.Empty);
+						show_story("Shoot the abomination", "Leave it");
 					} else {
 						show_description();
 					}
@@ -39,7 +39,7 @@ public class LocNexusN : Location {
 					if (GV.item["room card 11"] == "android" && GV.item["room card 11"] != "destroyed") {
 						story_txt += "\n\n";
 						story_txt += "Buried in the slimy mess is a card with 'Room 11' printed on it.";
-						show_story("Take the Room 11 card", "Leave the card", string.Empty, string.Empty, string.Empty);
+						show_story("Take the Room 11 card", "Leave the card");
 					} else {
 						show_description();
 					}

@@ -42,7 +42,7 @@ public class LocAirlock : Location {
 			// explore
 
 			story_txt = "These are the blast nozzles of a de-contaminator. The control is in the armory room.";
-			show_story("Look closer at the nozzles", "Smell the nozzles", "Walk away", string.Empty, string.Empty);
+			show_story("Look closer at the nozzles", "Smell the nozzles", "Walk away");
 				
 		break;
 				

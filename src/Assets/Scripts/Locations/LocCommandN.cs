@@ -349,10 +349,10 @@ public class LocCommandN : Location {
 					story_txt = "'Honestly speaking, I'm not sure what to make of your conditions. You certainly don't look like you're in any immediate danger, or showing any symptoms of mental or physical illnesses.' Hiroshi assures. 'Let's deal with the alien crisis first - it's our immediate threat.'";
 				}
 
-				stage = 7; show_story ("Next", string.Empty, string.Empty, string.Empty, string.Empty);
+				stage = 7; show_story ("Next");
 			} else {
 				story_txt = "'Now is not the time to hold back secrets from us, you know.' Hiroshi is let down by my reservation, but he opts not to pursue it.";
-				stage = 7; show_story ("Next", string.Empty, string.Empty, string.Empty, string.Empty);
+				stage = 7; show_story ("Next");
 			}
 		} else if (stage == 7) {
 			Debug.Log ("miraj_count=" + miraj_count);
@@ -400,7 +400,7 @@ public class LocCommandN : Location {
 					"\n\n'But first, we've to take care of the alien infestation. Let's head to the armory now.' Hiroshi leads the way.";
 			}
 
-			stage = 8; show_story ("Game over", string.Empty, string.Empty, string.Empty, string.Empty);
+			stage = 8; show_story ("Game over");
 		} else if (stage == 8) {
 			if (GV.plot ["command hatch"] == "unlocked2" || miraj_count < 3) {
 				if (id_count < 5) {
@@ -548,13 +548,13 @@ public class LocCommandN : Location {
 		}
 
 		if (ch_count == 1) {
-			show_story (ch [0], string.Empty, string.Empty, string.Empty, string.Empty);
+			show_story (ch [0]);
 		} else if (ch_count == 2) {
-			show_story (ch [0], ch [1], string.Empty, string.Empty, string.Empty);
+			show_story (ch [0], ch [1]);
 		} else if (ch_count == 3) {
-			show_story (ch [0], ch [1], ch [2], string.Empty, string.Empty);
+			show_story (ch [0], ch [1], ch [2]);
 		} else if (ch_count == 4) {
-			show_story (ch [0], ch [1], ch [2], ch [3], string.Empty);
+			show_story (ch [0], ch [1], ch [2], ch [3]);
 		} else if (ch_count == 5) {
 			show_story (ch [0], ch [1], ch [2], ch [3], ch [4]);
 		}

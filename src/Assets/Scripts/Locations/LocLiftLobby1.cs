@@ -76,7 +76,7 @@ public class LocLiftLobby1 : Location
             
             default:
                 story_txt = pron("I") + " enter one of the elevators and look at the control panel. Which button should I press?";
-                show_story("Level 1", "Level 2", "Level 3", "Level 4", string.Empty);
+                show_story("Level 1", "Level 2", "Level 3", "Level 4");
                 break;
         }
     }

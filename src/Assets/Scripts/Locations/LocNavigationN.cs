@@ -53,7 +53,7 @@ public class LocNavigationN : Location
                 if (GV.know["magnetar"] == "search")
                 {
                     story_txt += " Should I search for the mysterious bright object I saw in a hologram earlier?";
-                    show_story("Search for SGR-23473243", "Leave it", string.Empty, string.Empty, string.Empty);
+                    show_story("Search for SGR-23473243", "Leave it");
                 }
                 else
                 {
@@ -209,7 +209,7 @@ public class LocNavigationN : Location
                 sel_idx = start_idx + id;
                 start_idx = 8;
                 story_txt = "The number arrangement on the 3x3 grid is now:\n\n   " + candidate[sel_idx].Substring(0,3) + "\n   " + candidate[sel_idx].Substring(6,3) + "\n   " + candidate[sel_idx].Substring(12,3) + "\n\nShould I press OK, try another arrangement, or abort?";
-                show_story("Press OK", "Other arrangements", "Abort", string.Empty, string.Empty);
+                show_story("Press OK", "Other arrangements", "Abort");
                 break;
         }
     }

@@ -46,7 +46,7 @@ public class LocQuarterNE : Location {
 			} else if (GV.plot["facial mask"] == "bathroom") {
 				
 				story_txt = "I inspect the bathroom with my torch and find toothpaste, tooth brush and packets of facial mask.";
-				show_story("Apply the facial mask", "Leave the facial mask", string.Empty, string.Empty, string.Empty);
+				show_story("Apply the facial mask", "Leave the facial mask");
 				
 			} else {
 				
@@ -68,12 +68,12 @@ public class LocQuarterNE : Location {
 			} else if(GV.npc["cecile"] == "crewq" || GV.npc ["cecile"] == "dead") {
 					
 				story_txt = "I shine the torch at the beds and see three bodies lying in them. Their eyes are closed; their arms cross over their chests. I gingerly approach the bodies to shine at the name plates on their uniforms - they are James, Eunseo and Cecile.";
-				show_story("Inspect James", "Inspect Eunseo", "Inspect Cecile", "Shoot the bodies", string.Empty);
+				show_story("Inspect James", "Inspect Eunseo", "Inspect Cecile", "Shoot the bodies");
 				
 			} else {
 				
 				story_txt = "I shine the torch at the bodies of James and Eunseo. They lie there peacefully, with their eyes closed and arms crossing over their chests. Here's where I brought Cecile back to life.";
-				show_story("Inspect James", "Inspect Eunseo", "Shoot the bodies", string.Empty, string.Empty);
+				show_story("Inspect James", "Inspect Eunseo", "Shoot the bodies");
 				
 			}
 			break;
@@ -359,7 +359,7 @@ public class LocQuarterNW : Location {
 			if (GV.item["long pants"] == "crewq") {
 				
 				story_txt += " There is a pair of very long pants hung over a towel hook. Someone from this room must be REALLY tall.";
-				show_story("Take the pants", "Leave the pants", string.Empty, string.Empty, string.Empty);
+				show_story("Take the pants", "Leave the pants");
 				
 			} else {
 
@@ -627,7 +627,7 @@ public class LocQuarterSW : Location {
 			// explore
 				
 			story_txt = "I inspect the bathroom and find toothpaste, tooth brush and jars of facial lotion.";
-			show_story("Apply the facial lotion", "Leave the facial lotion", string.Empty, string.Empty, string.Empty);
+			show_story("Apply the facial lotion", "Leave the facial lotion");
 				
 		break;
 			
@@ -650,9 +650,9 @@ public class LocQuarterSW : Location {
 				} else if (GV.npc ["leonid"] == "dead") {
 					
 					if (GV.item ["locket"] == "taken") {
-						show_story ("Show her the locket", "Tell her about Leonid's death", "Leave her", string.Empty, string.Empty);
+						show_story ("Show her the locket", "Tell her about Leonid's death", "Leave her");
 					} else {
-						show_story ("Tell her about Leonid's death", "Leave her", string.Empty, string.Empty, string.Empty);
+						show_story ("Tell her about Leonid's death", "Leave her");
 					}
 					
 				} else if (GV.npc ["leonid"] == "follow") {
@@ -678,7 +678,7 @@ public class LocQuarterSW : Location {
 		// explore
 				
 				story_txt = "I inspect the desk and find some digital diaries and a Christian cross necklace.";
-				show_story("Take the cross", "Leave the cross", string.Empty, string.Empty, string.Empty);
+				show_story("Take the cross", "Leave the cross");
 				
 		break;
 				

@@ -19,7 +19,7 @@
                 case "poi_room":
                     if(GV.npc["shiri"] == "room03") {
                         story_txt = "As I search the desk, something glides out of the bathroom and charges towards me - it's a hideous abomination with a female human body, a jellyfish alien's head, and a bunch of long, slithery tentacles attached to both shoulders.";
-                        show_story("Shoot it", "Dodge it", string.Empty, string.Empty, string.Empty);
+                        show_story("Shoot it", "Dodge it");
                     } else if (GV.npc["shiri"] == "dead") {
                         story_txt = "Shiri's dead body lies sideways in the bed. Her brain juice is still leaking from her open skull onto the wall.";
                         show_description();

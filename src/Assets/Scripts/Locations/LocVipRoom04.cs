@@ -22,14 +22,14 @@
                         story_txt = "A man is sitting on a chair, motionless, facing the doorway, staring blanking at the ceiling. His mouth is murmuring softly.\n\n'Sam... Samuel?' I note the name on his name badge. Samuel stands up, revealing a towering, nearly 2 meters tall physique. Ignoring " + pron("my") + " presence, he raises his left arm, as if trying to grab something in the air. I introduce myself and try to get him to talk, but he isn't listening, focusing on the invisible object in the air instead.\n\nThere is an unbearable foul smell in the air. I walk behind Samuel and see a wet lump on his buttocks - he has defecated in his pants.";
                         if(GV.item["long pants"] == "taken") {
                             if (GV.followers == 0) {
-                                show_story("Clean up Samuel", "Leave Samuel", "Shoot Samuel", string.Empty, string.Empty);
+                                show_story("Clean up Samuel", "Leave Samuel", "Shoot Samuel");
                             } else {
-                                show_story("Clean up Samuel", "Leave Samuel", string.Empty, string.Empty, string.Empty);
+                                show_story("Clean up Samuel", "Leave Samuel");
                             }
                         } else {
                             story_txt += "\n\nI rummage through Samuel's wardrobe while covering my nose with one hand, but can't find another pair of pants to change for him.";
                             if (GV.followers == 0) {
-                                show_story("Shoot Samuel", "Leave Samuel", string.Empty, string.Empty, string.Empty);
+                                show_story("Shoot Samuel", "Leave Samuel");
                             } else {
                                 story_txt += " I can't just clean him up and then let him walk around naked, so there is nothing else I can do for Samuel.";
                                 show_description();

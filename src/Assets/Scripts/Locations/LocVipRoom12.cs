@@ -27,9 +27,9 @@
                     } else {
                         story_txt = "A young, slender man is lying unconscious beside a pile of wreckages. The name badge on his uniform reads 'Srikanth'.";
                         if (GV.item["syringe"] == "cyanide") {
-                            show_story("Wake him up", "Inject cyanide into him", "Leave him", string.Empty, string.Empty);
+                            show_story("Wake him up", "Inject cyanide into him", "Leave him");
                         } else {
-                            show_story("Wake him up", "Leave him", string.Empty, string.Empty, string.Empty);
+                            show_story("Wake him up", "Leave him");
                         }
                     }
                     break;
