@@ -3,9 +3,9 @@ using UnityEngine;
 
 public class LocOfficerQN : Location {
 
-	static Dictionary<string,int> choiceCounts;
+	static Dictionary<string,int> books;
 
-	static Dictionary<string,int> extraChoiceCounts;
+	static Dictionary<string,int> tools;
 
 	public LocOfficerQN() : base() {
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class LocOfficerQS : Location {
 
-	static Dictionary<string, int> choiceCounts;
+	static Dictionary<string, int> books;
 
 	public LocOfficerQS() : base() {
 	}

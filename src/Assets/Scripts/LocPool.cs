@@ -3,10 +3,10 @@ using UnityEngine;
 
 public class LocPool : Location {
 
-	static Dictionary<string, int> choiceCountsA;
-	static Dictionary<string, int> choiceCountsB;
+	static Dictionary<string, int> books;
+	static Dictionary<string, int> tools;
 
-	static Dictionary<string, int> choiceCountsC;
+	static Dictionary<string, int> foods;
 
 	public LocPool() :base() {
 	}

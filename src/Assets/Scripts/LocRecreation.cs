@@ -3,9 +3,9 @@ using UnityEngine;
 
 public class LocRecreation : Location {
 
-	static Dictionary<string, int> choiceCountsA;
-	static Dictionary<string, int> choiceCountsB;
-	static Dictionary<string, int> choiceCountsC;
+	static Dictionary<string, int> books;
+	static Dictionary<string, int> tools;
+	static Dictionary<string, int> foods;
 
 	public LocRecreation() : base() {
 	}

@@ -3,8 +3,8 @@ using UnityEngine;
 
 public class LocVipRoom02 : Location {
 
-	static Dictionary<string, int> choiceCountsA;
-	static Dictionary<string, int> choiceCountsB;
+	static Dictionary<string, int> books;
+	static Dictionary<string, int> tools;
 
 	public LocVipRoom02() : base() {
 	}
