@@ -21,7 +21,7 @@ public class LocNavigationN : Location
 
         candidate = new string[12];
         generate_candidate_codes(candidate);
-        ans_idx = UnityEngine.Random.Range(0, 12);
+        ans_idx = Random.Range(0, 12);
     }
 
     //--------------------------------------------------
@@ -109,7 +109,7 @@ public class LocNavigationN : Location
                     {
                         if (GV.plot["command code"] != "unknown")
                         {
-                            if (ans_idx < 0) ans_idx = UnityEngine.Random.Range(0, 12);
+                            if (ans_idx < 0) ans_idx = Random.Range(0, 12);
                             candidate[ans_idx] = GV.plot["command code"].Substring(0,3) + " - " + GV.plot["command code"].Substring(3,3) + " - " + GV.plot["command code"].Substring(6,3);
                         }
                         else
@@ -221,8 +221,8 @@ public class LocNavigationN : Location
 
         for (int i = 0; i <= 110; i++)
         {
-            int r1 = UnityEngine.Random.Range(0, 9);
-            int r2; do { r2 = UnityEngine.Random.Range(0, 9); } while (r1 == r2);
+            int r1 = Random.Range(0, 9);
+            int r2; do { r2 = Random.Range(0, 9); } while (r1 == r2);
 
             char c1 = new_s[r1];
             char c2 = new_s[r2];
