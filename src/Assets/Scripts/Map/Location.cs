@@ -127,7 +127,7 @@ public class Location : MonoBehaviour {
 	public void hide_poi() {
 		foreach (GameObject poi in poi_list) {
 			if (poi.activeSelf) {
-				poi. GetComponent<Hotspot>().hide();
+				poi.GetComponent<Hotspot>().hide();
 			}
 		}
 	}
@@ -143,7 +143,7 @@ public class Location : MonoBehaviour {
 	public void hide_mov() {
 		foreach (GameObject mov in mov_list) {
 			if (mov.activeSelf) {
-				mov. GetComponent<Hotspot>().hide();
+				mov.GetComponent<Hotspot>().hide();
 			}
 		}
 	}
